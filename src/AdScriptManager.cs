@@ -20,8 +20,8 @@ public class AdScriptManager : MonoBehaviour {
         }
         else
         {
-            // Destroy waits until the frame ends, so a duplicate still runs the SDK setup below.
             Destroy(gameObject);
+            return;
         }
         DontDestroyOnLoad(gameObject);
         //Applovin
