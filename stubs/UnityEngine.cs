@@ -92,13 +92,12 @@ namespace UnityEngine
     {
         const string file = "PlayerPrefs.txt";
 
-        static Dictionary<string, string> Load() => File.Exists(file)
+        static readonly Dictionary<string, string> prefs = File.Exists(file)
             ? File.ReadAllLines(file).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1])
-            : new Dictionary<string, string>();
+            : new();
 
         static void Set(string key, IFormattable value)
         {
-            Dictionary<string, string> prefs = Load();
             prefs[key] = value.ToString(null, CultureInfo.InvariantCulture);
             File.WriteAllLines(file, prefs.Select(p => p.Key + "=" + p.Value));
         }
@@ -107,9 +106,15 @@ namespace UnityEngine
 
         public static void SetFloat(string key, float value) => Set(key, value);
 
-        public static int GetInt(string key, int defaultValue = 0) => Load().TryGetValue(key, out string v) ? int.Parse(v) : defaultValue;
+        public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out string v) ? int.Parse(v) : defaultValue;
 
-        public static float GetFloat(string key) => Load().TryGetValue(key, out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : 0;
+        public static float GetFloat(string key) => prefs.TryGetValue(key, out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : 0;
+
+        public static void DeleteAll()
+        {
+            prefs.Clear();
+            File.Delete(file);
+        }
     }
 
     public static class Debug

@@ -23,7 +23,7 @@ public class GameTests
     void Reset()
     {
         output.GetStringBuilder().Clear();
-        File.Delete("PlayerPrefs.txt");
+        PlayerPrefs.DeleteAll();
         foreach (GameObject gameObject in Object.FindObjectsOfType<GameObject>())
             Object.Destroy(gameObject);
         (AdScriptManager.Instance, DontDestroySoundManagerSingleton.Instance, Time.timeScale) = (null, null, 1);
