@@ -50,9 +50,9 @@ public class AdScriptManager : MonoBehaviour {
         }
     }
     // set up and preload Amazon / Android ads
-    void SetLoadAmazonAndroidAdsChartboost(string ChartboostIDS, string ChartboostKEY)
+    void SetLoadAmazonAndroidAdsChartboost(string chartboostID, string chartboostKey)
     {
-        Chartboost.CreateWithAppId(ChartboostIDS, ChartboostKEY);
+        Chartboost.CreateWithAppId(chartboostID, chartboostKey);
         Chartboost.cacheInterstitial(CBLocation.Default);
     }
 

@@ -13,12 +13,12 @@ public class GameStart : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject player = GameObject.FindGameObjectWithTag ("AdScriptManager");
-		player.GetComponent<AdScriptManager> ().AppLovinInitializeSdk (); //we recommend initializing AppLovin sdk first so that we can track if user saw the similar ads even if shown using a different mediation system.
+		GameObject adScriptManager = GameObject.FindGameObjectWithTag ("AdScriptManager");
+		adScriptManager.GetComponent<AdScriptManager> ().AppLovinInitializeSdk (); //we recommend initializing AppLovin sdk first so that we can track if user saw the similar ads even if shown using a different mediation system.
 
-		if (!player.GetComponent<AdScriptManager> ().ShowAdsApplovin ()) {
-			player.GetComponent<AdScriptManager> ().ChartboostInitializeSdk ();
-			player.GetComponent<AdScriptManager> ().ShowChartboostAds ();
+		if (!adScriptManager.GetComponent<AdScriptManager> ().ShowAdsApplovin ()) {
+			adScriptManager.GetComponent<AdScriptManager> ().ChartboostInitializeSdk ();
+			adScriptManager.GetComponent<AdScriptManager> ().ShowChartboostAds ();
 		}
 
 		GameHardness.onValueChanged.AddListener(delegate {
