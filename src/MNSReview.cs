@@ -8,15 +8,7 @@ public class MNSReview : MNFeaturePreview {
 
 
 	void Start () {
-		int res = 0;
-		
 		if(Time.realtimeSinceStartup < 3f) {
-			res = 0;
-		} else {
-			res = 1;
-		}
-
-		if(res == 0) {
 			MNRateUsPopup ratePopup =  new MNRateUsPopup("Cool game?", "Take a moment to rate us, I'll add more new levels.", "Rate", "No, Thanks", "Later");
 
 			ratePopup.SetAppleId(appleId);
