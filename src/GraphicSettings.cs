@@ -43,22 +43,22 @@ public class GraphicSettings : MonoBehaviour {
     {
         PlayerPrefs.SetInt("AntiIndex", change.value);
 
-        AntialiasingModel.Settings  _anti = MainPostProcess.profile.antialiasing.settings;
+        AntialiasingModel.Settings  antialiasing = MainPostProcess.profile.antialiasing.settings;
 
         if (PlayerPrefs.GetInt("AntiIndex") == 0)
         {
-            _anti.fxaaSettings.preset = AntialiasingModel.FxaaPreset.Default;
+            antialiasing.fxaaSettings.preset = AntialiasingModel.FxaaPreset.Default;
         }
         else if (PlayerPrefs.GetInt("AntiIndex") == 1)
         {
-            _anti.fxaaSettings.preset = AntialiasingModel.FxaaPreset.Quality;
+            antialiasing.fxaaSettings.preset = AntialiasingModel.FxaaPreset.Quality;
         }
         else if (PlayerPrefs.GetInt("AntiIndex") == 2)
         {
-            _anti.fxaaSettings.preset = AntialiasingModel.FxaaPreset.ExtremeQuality;
+            antialiasing.fxaaSettings.preset = AntialiasingModel.FxaaPreset.ExtremeQuality;
         }
 
-        MainPostProcess.profile.antialiasing.settings = _anti;
+        MainPostProcess.profile.antialiasing.settings = antialiasing;
             Debug.Log(change.value);
     }
 
@@ -66,15 +66,15 @@ public class GraphicSettings : MonoBehaviour {
     {
         PlayerPrefs.SetInt("VigiIndex", change.value);
 
-        VignetteModel _vigi = MainPostProcess.profile.vignette;
+        VignetteModel vignette = MainPostProcess.profile.vignette;
 
         if (PlayerPrefs.GetInt("VigiIndex") == 0)
         {
-            _vigi.enabled = false;
+            vignette.enabled = false;
         }
         else if (PlayerPrefs.GetInt("VigiIndex") == 1)
         {
-            _vigi.enabled = true; 
+            vignette.enabled = true; 
 
         }
     }
@@ -83,15 +83,15 @@ public class GraphicSettings : MonoBehaviour {
     {
         PlayerPrefs.SetInt("GrainIndex", change.value);
 
-        GrainModel _grain = MainPostProcess.profile.grain;
+        GrainModel grain = MainPostProcess.profile.grain;
 
         if (PlayerPrefs.GetInt("GrainIndex") == 0)
         {
-            _grain.enabled = false;
+            grain.enabled = false;
         }
         else if (PlayerPrefs.GetInt("GrainIndex") == 1)
         {
-            _grain.enabled = true;
+            grain.enabled = true;
         }
 
 
